@@ -1,0 +1,48 @@
+using Synotix;
+using T=Synotix.InkscapeBatch.GUI.Helper.Update;
+
+namespace Synotix.InkscapeBatch.GUI
+{
+    public class UpdateWorker : ObserverPublisher
+    {
+        /// <summary>
+        /// Both fields are volatile so Active and Code can be polled from another thread while
+        /// DoWork runs.
+        /// </summary>
+        private volatile bool active;
+        private volatile int code;
+
+        public UpdateWorker(int code)
+        {
+            this.code = code;
+        }
+
+        /// <summary>
+        /// DoWork builds a message but never publishes it; the result is only in msg.msg when
+        /// UpdateAvailable returns a non-empty string.
+        /// </summary>
+        public void DoWork()
+        {
+            active = true;
+            ObservedMessage msg = new ObservedMessage(this, code );
+            msg.type = MsgEnum.Information;
+
+            string error = T.UpdateAvailable();
+            if (error != null && error != "")
+            {
+                msg.msg = error;
+            }
+            active = false;
+        }
+
+        public bool Active
+        {
+            get{ return active; }
+        }
+
+        public int Code
+        {
+            get{ return code; }
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System.IO;
+using Synotix.Forms.SyntaxRichTextBox;
+
+namespace Synotix.InkscapeBatch
+{
+	/// <summary>
+	/// Writes the bundled example files to disk so that there is something to try.
+	/// </summary>
+	public class TestEnvironment 
+	{
+    	/// <summary>
+    	/// Used to write examples in the example directory
+    	/// </summary>
+	    public static bool writeSvgFile(string fileName){
+	    	byte[] b = Resources.Examples.test;
+			return write(fileName, b);
+		}
+		
+    	/// <summary>
+    	/// Used to write examples in the example directory
+    	/// </summary>
+	    public static bool writeBatchFile(string fileName){
+
+	    	byte[] b = Resources.Examples.test_ibp;
+
+	    	return write(fileName, b);
+		}
+		
+		/// <summary>
+    	/// Used to write examples in the example directory
+    	/// </summary>
+		private static bool write(string fileName, byte[] data){
+			
+			// An existing file is kept as it is and counted as success, so user edits to the
+			// examples are not overwritten.
+			if(File.Exists(fileName))
+				return true;
+				
+			try 
+			{
+		    	// Any IO failure is returned as false; if Write throws, the stream is not closed
+		    	// here.
+		    	BinaryWriter writer = new BinaryWriter(File.Open(fileName,FileMode.Create));
+				writer.Write(data);
+			 	writer.Close();
+				return true;
+			} 
+			catch 
+			{
+				return false;
+			}
+		}
+		
+	}
+}

@@ -41,11 +41,11 @@ namespace Synotix.InkscapeBatch
         /// <summary>
         /// The color of command text
         /// </summary>
-        protected Color commandColor = Color.DarkBlue;
+        protected static Color commandColor = Color.DarkBlue;
         /// <summary>
         /// Color of text within commands
         /// </summary>
-        protected Color literalColor = Color.LightSteelBlue;
+        protected static Color literalColor = Color.LightSteelBlue;
 
         /// <summary>
         /// Forcingly execute command 

@@ -6,6 +6,7 @@ using System.Globalization;
 using System.IO;
 using Synotix.CLI;
 using Synotix.InkscapeBatch;
+using Synotix.InkscapeBatch.lib;
 
 namespace Synotix.InkscapeBatch
 {
@@ -237,7 +238,7 @@ namespace Synotix.InkscapeBatch
 					// For errors and warnings the code carries the line number, and a repeated
 					// line number is printed only once.
 					lastErrorLine = msg.code;
-					WriteMessage(Resources.Language.errorLine + " " + msg.code, msg.type);
+					WriteMessage(String.Format(Resources.Language.errorLine, msg.code), msg.type);
 				}
 			}
 

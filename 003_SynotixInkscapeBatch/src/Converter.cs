@@ -4,6 +4,7 @@ using Synotix.CLI;
 using System.IO;
 using System.Diagnostics;
 using Synotix.InkscapeBatch.Resources;
+using Synotix.InkscapeBatch.lib;
 
 namespace Synotix.InkscapeBatch
 {
@@ -276,8 +277,8 @@ namespace Synotix.InkscapeBatch
 				return false;
 			}
 
-			// Delete the temp svg file
-			if(!deleteTempFiles())
+			// Delete the temp svg file, unless it is the exported svg itself
+			if(fileFormat != "svg" && !deleteTempFiles())
 			{
 				return false;
 			}
@@ -910,11 +911,11 @@ namespace Synotix.InkscapeBatch
 		/// </summary>
 		/// <param name="fileName">The fileName to check and if needed extend</param>
 		/// <returns></returns>
-		private string appendDocRoot(string fileName)
+		public string appendDocRoot(string fileName)
 		{
-			// Any colon or a leading \\ counts as absolute. Everything else gets docRoot
-			// prepended.
-			if(fileName.Contains(":") || fileName.StartsWith(@"\\"))
+			// Any colon, a leading \\ or a leading / counts as absolute. Everything else gets
+			// docRoot prepended.
+			if(fileName.Contains(":") || fileName.StartsWith(@"\\") || fileName.StartsWith("/"))
 			{
 				return fileName;
 			}

@@ -92,6 +92,26 @@ namespace Synotix.InkscapeBatch
             this.msg.setMsg(msg, code);
         }
         /// <summary>
+        /// Syntax check of a command that takes exactly one argument
+        /// </summary>
+        /// <param name="command">list of command line arguments</param>
+        /// <returns>true everything is ok, else false</returns>
+        protected bool checkOneArgument(string[] command)
+        {
+            if (command.Length == 1)
+            {
+                setMsg(Resources.Language.tooFewArguments, MsgEnum.syntaxError);
+                return false;
+            }
+            if (command.Length > 2)
+            {
+                setMsg(Resources.Language.tooManyArguments, MsgEnum.syntaxError);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Pocess command
         /// </summary>
         /// <param name="command">list of command line arguments</param>

@@ -20,17 +20,7 @@ namespace Synotix.InkscapeBatch.Commands
 
 		public override bool checkSyntax(string[] command)
 		{
-			if(command.Length == 1)
-			{
-				setMsg(Lang.tooFewArguments, MsgEnum.syntaxError);
-				return false;
-			}
-			if(command.Length > 2)
-			{
-				setMsg(Lang.tooManyArguments, MsgEnum.syntaxError);
-				return false;
-			}
-			return true;
+			return checkOneArgument(command);
 		}
 
 		public override SyntaxDescriptor[] getSyntaxDescriptor()

@@ -1,6 +1,4 @@
 using System;
-using Synotix.ObserverProtocol;
-using Synotix.MessageProtocol;
 using Synotix.InkscapeBatch.GUI.Forms;
 using System.Threading;
 

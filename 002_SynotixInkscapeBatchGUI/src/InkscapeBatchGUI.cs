@@ -7,12 +7,11 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using Forms = Synotix.InkscapeBatch.GUI.Forms;
 using RM = Synotix.InkscapeBatch.GUI.Resources.Language;
-using C = Synotix.InkscapeBatch.GUI.Constants;
 using U = Synotix.InkscapeBatch.GUI.Helper.Update;
 using Log = Synotix.Log;
 using Synotix;
 using Synotix.IPC;
-using Synotix.InkscapeBatch.GUI.Forms.TrayIcon;
+using Message = Synotix.IPC.Message;
 
 namespace Synotix.InkscapeBatch.GUI
 {

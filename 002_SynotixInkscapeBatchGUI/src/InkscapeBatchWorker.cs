@@ -1,8 +1,3 @@
-using Synotix.ObserverProtocol;
-using Synotix.MessageProtocol;
-using Synotix.ShellCommand;
-using Synotix.InkscapeBatch.Domain;
-using Synotix.InkscapeBatch.Persistency;
 using System.Threading;
 
 namespace Synotix.InkscapeBatch.GUI

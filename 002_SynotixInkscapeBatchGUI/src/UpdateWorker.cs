@@ -18,8 +18,8 @@ namespace Synotix.InkscapeBatch.GUI
         }
 
         /// <summary>
-        /// DoWork builds a message but never publishes it; the result is only in msg.msg when
-        /// UpdateAvailable returns a non-empty string.
+        /// DoWork publishes the result of UpdateAvailable as msg: the newer version, "" for none,
+        /// null when the update server was not reached.
         /// </summary>
         public void DoWork()
         {
@@ -28,10 +28,7 @@ namespace Synotix.InkscapeBatch.GUI
             msg.type = MsgEnum.Information;
 
             string error = T.UpdateAvailable();
-            if (error != null && error != "")
-            {
-                msg.msg = error;
-            }
+            msg.setMsg(error);
             active = false;
         }
 

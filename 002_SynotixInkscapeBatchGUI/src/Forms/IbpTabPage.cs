@@ -6,8 +6,6 @@ using Synotix.Forms;
 using Synotix.Forms.SyntaxRichTextBox;
 using System.Drawing;
 using RM=Synotix.InkscapeBatch.GUI.Resources.Language;
-using Models=Synotix.InkscapeBatch.GUI.Models;
-using C=Synotix.InkscapeBatch.GUI.Constants;
 using System.Collections.Generic;
 using System.Xml.Schema;
 

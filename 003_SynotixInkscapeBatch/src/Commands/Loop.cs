@@ -10,6 +10,13 @@ namespace Synotix.InkscapeBatch.Commands
 	/// </summary>
 	public class Loop : Command
 	{
+		public Loop()
+		{
+			// Always execute this command, so that checking the syntax runs the loop body with
+			// its Index values
+			_forceCommandExecution = true;
+		}
+
 		public override bool process(string[] command)
 		{
 			int cnt;

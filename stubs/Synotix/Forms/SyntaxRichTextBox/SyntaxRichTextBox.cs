@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Synotix.Forms.SyntaxRichTextBox
@@ -14,8 +13,6 @@ namespace Synotix.Forms.SyntaxRichTextBox
 	/// </summary>
 	public class SyntaxRichTextBox : RichTextBox
 	{
-		private const int WM_SETREDRAW = 0x0b;
-
 		/// <summary>
 		/// True while the box colours itself, so that the changes this makes are not coloured again.
 		/// </summary>
@@ -41,8 +38,18 @@ namespace Synotix.Forms.SyntaxRichTextBox
 		/// </summary>
 		public bool FilterAutoComplete { get; set; }
 
-		[DllImport("user32.dll")]
-		private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+		/// <summary>
+		/// A new text is coloured as a whole.
+		/// </summary>
+		public override string Text
+		{
+			get { return base.Text; }
+			set
+			{
+				lastText = "";
+				base.Text = value;
+			}
+		}
 
 		/// <summary>
 		/// Colours the new text, then raises TextChanged. Changes made by the colouring itself are
@@ -59,7 +66,7 @@ namespace Synotix.Forms.SyntaxRichTextBox
 		}
 
 		/// <summary>
-		/// Colours the changed lines while redraw is suspended and restores the selection afterwards.
+		/// Colours the changed lines and restores the selection afterwards.
 		/// A Word descriptor colours a token equal to its Token; a BeginsWith descriptor colours a
 		/// token starting with its Token up to the end of the line.
 		/// </summary>
@@ -87,15 +94,9 @@ namespace Synotix.Forms.SyntaxRichTextBox
 				stop = text.Length;
 			}
 
-			// Only Windows knows WM_SETREDRAW; under Mono nothing is painted before the colouring ends.
-			bool win = Environment.OSVersion.Platform == PlatformID.Win32NT && IsHandleCreated;
 			highlighting = true;
 			int start = SelectionStart;
 			int length = SelectionLength;
-			if (win)
-			{
-				SendMessage(Handle, WM_SETREDRAW, IntPtr.Zero, IntPtr.Zero);
-			}
 			try
 			{
 				Colour(pos, stop, Color.Black);
@@ -137,11 +138,6 @@ namespace Synotix.Forms.SyntaxRichTextBox
 			finally
 			{
 				highlighting = false;
-				if (win)
-				{
-					SendMessage(Handle, WM_SETREDRAW, (IntPtr)1, IntPtr.Zero);
-					Invalidate();
-				}
 			}
 		}
 

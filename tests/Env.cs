@@ -10,7 +10,8 @@ namespace Tests
 {
 	/// <summary>
 	/// Test environment: the Inkscape stand-in first on the PATH, HOME (and with it the doc root)
-	/// in a temporary folder, and helpers to run the console program on a project.
+	/// in a temporary folder, an HTTP proxy on this machine, and helpers to run the console
+	/// program on a project.
 	/// </summary>
 	public static class Env
 	{
@@ -26,6 +27,8 @@ namespace Tests
 			OriginalPath = Environment.GetEnvironmentVariable("PATH");
 			Home = NewDir();
 			Environment.SetEnvironmentVariable("HOME", Home);
+			// The GUI's update check reaches its host only through this proxy, a closed port here
+			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
 			UsePath(Path.Combine(Stubs, "inkscape") + ":" + OriginalPath);
 		}
 

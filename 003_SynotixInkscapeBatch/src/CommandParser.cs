@@ -187,7 +187,8 @@ namespace Synotix.InkscapeBatch
                                 break;
                             }
                         }
-                        if (arName != "")
+                        // An argument without an index, such as a path that only contains the name, stays
+                        if (arName != "" && arParts.Length > 1)
                         {
                             //Get the index
                             int arIndex = -1;

@@ -83,7 +83,7 @@ namespace Tests
 			}
 			finally
 			{
-				Env.UsePath(Env.Stubs + "/inkscape:" + Env.OriginalPath);
+				Env.UseStubs();
 			}
 			Assert.False(Directory.Exists(Path.GetDirectoryName(project) + "/out"));
 		}

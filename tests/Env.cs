@@ -29,7 +29,28 @@ namespace Tests
 			Environment.SetEnvironmentVariable("HOME", Home);
 			// The GUI's update check reaches its host only through this proxy, a closed port here
 			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
+			UseStubs();
+		}
+
+		/// <summary>
+		/// The Inkscape stand-in first on the PATH.
+		/// </summary>
+		public static void UseStubs()
+		{
 			UsePath(Path.Combine(Stubs, "inkscape") + ":" + OriginalPath);
+		}
+
+		/// <summary>
+		/// The head of a project: exports go to DIR/out, and DIR/a.svg is loaded.
+		/// </summary>
+		public const string Head = "PathExport DIR/out\nFileSvg DIR/a.svg\n";
+
+		/// <summary>
+		/// A file in the export folder of a project made by Project.
+		/// </summary>
+		public static string Out(string project, string file)
+		{
+			return Path.GetDirectoryName(project) + "/out/" + file;
 		}
 
 		public static void UsePath(string path)

@@ -26,13 +26,6 @@ namespace Tests
 	/// </summary>
 	public class GuiTests
 	{
-		private const string Head = "PathExport DIR/out\nFileSvg DIR/a.svg\n";
-
-		private static string Out(string project, string file)
-		{
-			return Path.GetDirectoryName(project) + "/out/" + file;
-		}
-
 		private static Process StartGui(string args, string dir)
 		{
 			ProcessStartInfo startInfo = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "InkscapeBatchGUI.exe") + "\" " + args);
@@ -81,7 +74,7 @@ namespace Tests
 			}
 			finally
 			{
-				Env.UsePath(Env.Stubs + "/inkscape:" + Env.OriginalPath);
+				Env.UseStubs();
 				ResetInfoPot();
 			}
 		}
@@ -197,34 +190,34 @@ namespace Tests
 		[Fact]
 		public void CheckSyntaxAndConvertEndWithTheirTextInThePane()
 		{
-			string project = Env.Project(Head + "FileFormat gif\nFileName a\nConvert\n");
+			string project = Env.Project(Env.Head + "FileFormat gif\nFileName a\nConvert\n");
 			MainForm form = Gui.Open(project);
 			IbpTabPage page = Gui.Page(form, 0);
 			Gui.Item(page, "checkSyntax").PerformClick();
 			Gui.Until(() => page.richTextBoxMessages.Text.Contains("Syntax error(s) found."));
 			Assert.Contains("Error in line 3. Unknown argument", page.richTextBoxMessages.Text);
-			Assert.False(File.Exists(Out(project, "Image-a.png")));
+			Assert.False(File.Exists(Env.Out(project, "Image-a.png")));
 
 			Gui.Item(page, "convert").PerformClick();
 			Gui.Until(() => page.richTextBoxMessages.Text.Contains("Conversion stopped, errors on conversion."));
-			Assert.True(File.Exists(Out(project, "Image-a.png")));
+			Assert.True(File.Exists(Env.Out(project, "Image-a.png")));
 			form.Close();
 		}
 
 		[Fact]
 		public void StopEndsARunningConversion()
 		{
-			string project = Env.Project(Head + "Loop 100 2\n  FileName n-Index\n  Convert\n");
+			string project = Env.Project(Env.Head + "Loop 100 2\n  FileName n-Index\n  Convert\n");
 			MainForm form = Gui.Open(project);
 			IbpTabPage page = Gui.Page(form, 0);
 			Gui.Item(page, "convert").PerformClick();
 			Assert.True(Gui.Item(page, "stop").Enabled);
 			Assert.False(Gui.Item(page, "close").Enabled);
 			Assert.False(Gui.Item(page, "convert").Enabled);
-			Gui.Until(() => Directory.Exists(Out(project, "")) && Directory.GetFiles(Out(project, "")).Length > 0);
+			Gui.Until(() => Directory.Exists(Env.Out(project, "")) && Directory.GetFiles(Env.Out(project, "")).Length > 0);
 			Gui.Item(page, "stop").PerformClick();
 			Gui.Until(() => page.richTextBoxMessages.Text.Contains("Conversion aborted."));
-			Assert.True(Directory.GetFiles(Out(project, "")).Length < 100);
+			Assert.True(Directory.GetFiles(Env.Out(project, "")).Length < 100);
 			Assert.True(Gui.Item(page, "convert").Enabled);
 			form.Close();
 		}
@@ -232,16 +225,16 @@ namespace Tests
 		[Fact]
 		public void FileIbpRunsTheNestedProjectInItsOwnTab()
 		{
-			string inner = Env.Project(Head + "FileName inner\nConvert\n");
-			string outer = Env.Project("FileIbp async " + inner + "\n" + Head + "FileName outer\nConvert\n");
+			string inner = Env.Project(Env.Head + "FileName inner\nConvert\n");
+			string outer = Env.Project("FileIbp async " + inner + "\n" + Env.Head + "FileName outer\nConvert\n");
 			MainForm form = Gui.Open(outer);
 			IbpTabPage page = Gui.Page(form, 0);
 			Gui.Item(page, "convert").PerformClick();
 			Gui.Until(() => Gui.Tabs(form).TabCount == 2 && Gui.Page(form, 1).richTextBoxMessages.Text.Contains("Conversion ended successfully."));
 			Gui.Until(() => page.richTextBoxMessages.Text.Contains("Conversion ended successfully."));
 			Assert.Equal(inner, Gui.Page(form, 1).Name);
-			Assert.True(File.Exists(Out(inner, "Image-inner.png")));
-			Assert.True(File.Exists(Out(outer, "Image-outer.png")));
+			Assert.True(File.Exists(Env.Out(inner, "Image-inner.png")));
+			Assert.True(File.Exists(Env.Out(outer, "Image-outer.png")));
 			form.Close();
 		}
 

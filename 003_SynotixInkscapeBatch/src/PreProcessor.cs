@@ -180,18 +180,19 @@ namespace Synotix.InkscapeBatch
 		/// </summary>
 		public void Notify(ObservedMessage msg)
 		{
-			int code = msg.code;
-			if(msg.type == MsgEnum.Error || msg.type == MsgEnum.Warning)
-			{
-				code = lineNumber;
-			}
-			this.msg.type = msg.type;
-			this.msg.setMsg(msg.msg, code);
+			publish(msg.msg, msg.type, msg.code);
 		}
 
 		private void setMsg(string msg, MsgEnum msgEnum)
 		{
-			int code = 0;
+			publish(msg, msgEnum, 0);
+		}
+
+		/// <summary>
+		/// Publishes a message; errors and warnings carry the current line number as code.
+		/// </summary>
+		private void publish(string msg, MsgEnum msgEnum, int code)
+		{
 			if(msgEnum == MsgEnum.Error || msgEnum == MsgEnum.Warning)
 			{
 				code = lineNumber;

@@ -9,8 +9,9 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// Test environment: the Inkscape stand-in first on the PATH, HOME (and with it the doc root)
-	/// in a temporary folder, an HTTP proxy on this machine, and helpers to run the console
+	/// Test environment: the Inkscape stand-in first on the PATH, HOME in a temporary folder for
+	/// the programs that the tests start (under Mono the doc root of this process stays in the HOME
+	/// that it started with), an HTTP proxy on this machine, and helpers to run the console
 	/// program on a project.
 	/// </summary>
 	public static class Env

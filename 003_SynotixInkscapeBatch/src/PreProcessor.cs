@@ -67,15 +67,15 @@ namespace Synotix.InkscapeBatch
 		}
 
 		/// <summary>
-		/// Reads the project file; in test mode the bundled examples are written to the doc root
-		/// first, and their project runs if no file is named.
+		/// Creates the doc root and reads the project file; in test mode the bundled examples are
+		/// written to the doc root first, and their project runs if no file is named.
 		/// </summary>
 		public bool prepare()
 		{
+			string docRoot = EnvironmentUtil.GetDocRoot();
+			Directory.CreateDirectory(docRoot);
 			if(runMode == 2)
 			{
-				string docRoot = EnvironmentUtil.GetDocRoot();
-				Directory.CreateDirectory(docRoot);
 				TestEnvironment.writeSvgFile(docRoot + "/test.svg");
 				TestEnvironment.writeBatchFile(docRoot + "/test.ibp");
 				if(inkscapeBatchFile == "") { inkscapeBatchFile = docRoot + "/test.ibp"; }

@@ -72,7 +72,7 @@ namespace Synotix.InkscapeBatch
 		/// </summary>
 		public bool prepare()
 		{
-			string docRoot = EnvironmentUtil.GetDocRoot();
+			string docRoot = converter.docRoot;
 			Directory.CreateDirectory(docRoot);
 			if(runMode == 2)
 			{

@@ -108,11 +108,15 @@ namespace Tests
 		[Fact]
 		public void SelectAndVerbChangeTheDrawing()
 		{
-			string project = Env.Project(Env.Head + "Select r1\nVerb ObjectToPath\nFileFormat svg\nFileName v\nConvert\n");
-			Env.Run(project, "-a");
+			string project = Env.Project(Env.Head + "Select r1\nVerb ObjectToPath\nFileFormat svg\nFileName v\nConvert\n" +
+				"Select r2 param\nVerb ObjectToPath\nFileName w\nConvert\n");
+			string output = Env.Run(project, "-a");
 			string svg = File.ReadAllText(Env.Out(project, "Image-v.svg"));
 			Assert.Matches("<path[^>]*id=\"r1\"", svg);
 			Assert.Matches("<rect[^>]*id=\"r2\"", svg);
+			// Verbs after a conversion apply to the next one
+			Assert.Matches("<path[^>]*id=\"r2\"", File.ReadAllText(Env.Out(project, "Image-w.svg")));
+			Assert.DoesNotContain("Error", output);
 		}
 
 		[Fact]

@@ -173,8 +173,6 @@ namespace Synotix.InkscapeBatch
                         // The :\ after a drive letter is masked first so a path like C:\x is not
                         // split at its colon. For example, list:2 splits into list and 2.
                         string[] arParts = cmd[i].Split(':');
-                        //The first part has to be the name of the array
-                        cmd[i] = arParts[0].Trim();
                         string arName = "";
                         //Find the name of the array
                         foreach (string name in array.Keys)
@@ -190,6 +188,8 @@ namespace Synotix.InkscapeBatch
                         // An argument without an index, such as a path that only contains the name, stays
                         if (arName != "" && arParts.Length > 1)
                         {
+                            //The first part has to be the name of the array
+                            cmd[i] = arParts[0].Trim();
                             //Get the index
                             int arIndex = -1;
                             try
@@ -208,6 +208,12 @@ namespace Synotix.InkscapeBatch
                             {
                                 //Get the array
                                 ArrayList arValues = (ArrayList)array[arName];
+                                // An index past the last item is reported like a non-numeric one
+                                if (arIndex >= arValues.Count)
+                                {
+                                    setMsg(Resources.Language.ValueIsOutOfRange, MsgEnum.Error);
+                                    continue;
+                                }
                                 //Replace the command with the value of the index
                                 cmd[i] = cmd[i].Replace(arName, ((string)arValues[arIndex]));
                                 string aMsg = String.Format(Resources.Language.assignForArray, cmd[i], arName, arParts[1]);

@@ -253,7 +253,6 @@ namespace Synotix.InkscapeBatch
 			WriteMessage("-a auto quit (without confirmation)", MsgEnum.Exit);
 			WriteMessage("-c Display comments included in .ibp files", MsgEnum.Exit);
 			WriteMessage("-t Test mode (generate test data)", MsgEnum.Exit);
-			WriteMessage("-t Test mode (generate test data)", MsgEnum.Exit);
 			WriteMessage("-V Display version info", MsgEnum.Exit);
 			WriteMessage("-v set verbose level", MsgEnum.Exit);
 		}

@@ -48,6 +48,8 @@ namespace Synotix.InkscapeBatch
 
 		private TextWriter tw;
 		private int errorCode = 0;
+		// The standard output of the last Inkscape run that redirected it
+		private string processOutput = "";
 		private string errorText = "";
 
 		/// <summary>
@@ -162,8 +164,8 @@ namespace Synotix.InkscapeBatch
 
 				// Add a verb for saving the svg with the modifiations
 				Verb verb = new Verb();
-				// FileSave and FileClose are added to the stack itself and stay there until
-				// clearVerbs is called.
+				// FileSave and FileClose are added to the stack for this run only and taken off
+				// again below, so that later verbs are not applied after the document is closed.
 				verb.type = Verb.Type.Verb;
 				verb.id = "FileSave";
 				verbStack.Add(verb);
@@ -187,6 +189,7 @@ namespace Synotix.InkscapeBatch
 							" --verb=" + quoteArgument(verb2.id);
 					}
 				}
+				verbStack.RemoveRange(verbStack.Count - 2, 2);
 
 				Process convertProcess = startProcess(startInfo);
 				// Null means the start failed or the 30 second wait ran out, and errorText says
@@ -310,6 +313,8 @@ namespace Synotix.InkscapeBatch
 		public ArrayList getObjectIds()
 		{
             buildOutputFileNames();
+            // Inkscape reads the file, so what was written so far has to be on disk
+            close();
             return getObjectIds(outputFileSvg);            
 		}
 
@@ -319,9 +324,9 @@ namespace Synotix.InkscapeBatch
 		/// <param name="svgContent">The svg as an arraylist of strings</param>
 		public ArrayList getObjectIds(ArrayList svgContent)
 		{
-			// The temporary name combines the export path and a hash. The file is removed after
-			// the ids are read.
-			string tempFile = pathExport + @"\" + MD5.getHash() + ".svg";
+			// The temporary name combines the export path, or docRoot without one, and a hash.
+			// The file is removed after the ids are read.
+			string tempFile = (pathExport == "" ? _docRoot : pathExport) + @"\" + MD5.getHash() + ".svg";
 			ArrayList objectIds = new ArrayList();
             
 			if(!FileArrayList.Write(tempFile, svgContent)) { return objectIds; }
@@ -348,12 +353,11 @@ namespace Synotix.InkscapeBatch
 			Process process = startProcess(startInfo);
 			if(process == null) { return objectIds; }
 
-			StreamReader sr = process.StandardOutput;
+			StringReader sr = new StringReader(processOutput);
 
-			while (!sr.EndOfStream) 
+			string lineFrom;
+			while ((lineFrom = sr.ReadLine()) != null) 
 			{
-				string lineFrom;
-				lineFrom = sr.ReadLine();
 				// Each output line is split on commas, and only the first field, the object id, is
 				// kept.
 				string[] ids = lineFrom.Split(",".ToCharArray());
@@ -424,9 +428,9 @@ namespace Synotix.InkscapeBatch
 		/// <returns>false in case of any errors</returns>
 		public bool setPathExport(string pathExport)
 		{
-			// The comparison is with the stored value, which for relative paths already has
-			// docRoot prepended.
-			if(this.pathExport == pathExport) { return true; }
+			// The comparison is with the stored value, which for relative paths has docRoot
+			// prepended.
+			if(this.pathExport == appendDocRoot(pathExport)) { return true; }
 			// Closing here makes the next write open a new temporary file under the new path.
 			close();
 
@@ -825,13 +829,17 @@ namespace Synotix.InkscapeBatch
 			try
 			{
 				process = Process.Start(startInfo);
+				// A redirected output is read while Inkscape runs, so that a full pipe can't stop it.
+				System.Threading.Tasks.Task<string> output = startInfo.RedirectStandardOutput ? process.StandardOutput.ReadToEndAsync() : null;
 				// Waits at most 30000 ms (30 s) for Inkscape to finish.
 				if(!process.WaitForExit(30000))
 				{
+					process.Kill();
 					errorCode = 1101;
 					errorText = Language.timeoutExecutingInkscape;
 					return null;
 				}
+				if(output != null) { processOutput = output.Result; }
 			}
 			catch(Exception e)
 			{
@@ -928,8 +936,9 @@ namespace Synotix.InkscapeBatch
 		/// <returns></returns>
 		private bool checkPathExport()
 		{
-			// An empty export path or docRoot itself can never be cleared.
-			if(pathExport.Equals(docRoot) || pathExport.Length == 0)
+			// An empty export path or docRoot itself, with or without a trailing separator, can
+			// never be cleared.
+			if(pathExport.TrimEnd('\\', '/').Equals(docRoot) || pathExport.Length == 0)
 			{
 				if(pathClear)
 				{

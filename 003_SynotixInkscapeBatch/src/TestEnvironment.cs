@@ -38,11 +38,11 @@ namespace Synotix.InkscapeBatch
 				
 			try 
 			{
-		    	// Any IO failure is returned as false; if Write throws, the stream is not closed
-		    	// here.
-		    	BinaryWriter writer = new BinaryWriter(File.Open(fileName,FileMode.Create));
-				writer.Write(data);
-			 	writer.Close();
+		    	// Any IO failure is returned as false; the stream is closed in any case.
+		    	using(BinaryWriter writer = new BinaryWriter(File.Open(fileName,FileMode.Create)))
+				{
+					writer.Write(data);
+				}
 				return true;
 			} 
 			catch 

@@ -34,9 +34,9 @@ namespace Synotix.InkscapeBatch.Commands
                     if(command.Length == 3)
                     {
                         // seperate items
-                    	// Replace all ":\" with "#" in order not to mixed them
+                    	// Replace all ":\" with "§§" in order not to mixed them
                         // up when spliting into an array
-                    	string input = Regex.Replace(command[2],":\\\\(?!\\\\)","#");
+                    	string input = Regex.Replace(command[2],":\\\\(?!\\\\)","§§");
                         string[] items = input.Split(':');
 
 						// Slot 0 holds a description text, so script indexes start at 1.
@@ -47,12 +47,12 @@ namespace Synotix.InkscapeBatch.Commands
 						// Build array
 			            foreach(string item in items)
 			            {
-			            	// Replace back all "#" with ":\"
-			            	ar.Add( Regex.Replace(item,"#",":\\")  );
+			            	// Replace back all "§§" with ":\"
+			            	ar.Add( Regex.Replace(item,"§§",":\\")  );
 			            }
 
 						// add the variable and its content
-						_parser.array.Add(command[1],ar);
+						_parser.array[command[1]] = ar;
 						return true;
                     }
 

@@ -70,7 +70,7 @@ namespace Synotix.InkscapeBatch.Commands
 			Regex r = new Regex(@"([0-9]){1,5}.([0-9]){1,5}.([0-9]){1,5}.([0-9]){1,5}");
 			
 			// There is no export options for this parameter
-            if (command.Length == 2 && !exportOptions.Contains( command[1] ) && !r.IsMatch(command[1]))
+            if (command.Length > 1 && !exportOptions.Contains( command[1] ) && !r.IsMatch(command[1]))
             {
             	
                 string msg = String.Format(Lang.unknownArgument, 1, command[1]);

@@ -30,6 +30,8 @@ namespace Synotix.InkscapeBatch.Commands
             
 			// Create a converter in order to convert all ids.
 			Converter tempConverter = new Converter();
+			// Without an export path the temp file goes to the same doc root
+			tempConverter.docRoot = converter.docRoot;
 			// No clearing of the _pathInput, since the temp file is stored here
             tempConverter.setPathClear(false);
             // Set the export path
@@ -96,16 +98,15 @@ namespace Synotix.InkscapeBatch.Commands
             // Get the resulting Svg
             ArrayList tempFileSvg = tempConverter.getSvgContent();
             
-            // If the saved file is empty, the document is left unchanged and the temp files are
-            // not deleted.
+            // Delete all temporary files from the disk
+            tempConverter.deleteTempFiles();
+            
+            // If the saved file is empty, the document is left unchanged.
             if ( tempFileSvg.Count == 0 ) 
             {
                 setMsg(Lang.ConverterErrorTempFileNotFound, MsgEnum.error);
                 return false;
             }
-            
-            // Delete all temporary files from the disk
-            tempConverter.deleteTempFiles();
                         
             // Clear the original SvgDoc and put new svg into it
             _svgDoc.Clear();

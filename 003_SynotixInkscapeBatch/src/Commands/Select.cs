@@ -41,8 +41,8 @@ namespace Synotix.InkscapeBatch.Commands
             // will clear the selection
 			if(command.Length == 1) { return true; }
 
-			// Only a single argument passes this check.
-			if(command.Length > 2)
+			// The id and its optional parameter pass this check.
+			if(command.Length > 3)
 			{
 				setMsg(Resources.Language.tooManyArguments, MsgEnum.Error);
 				return false;

@@ -62,8 +62,9 @@ namespace Synotix.InkscapeBatch.GUI
                     // The own process is skipped so the file is never sent back to itself.
                     if (id != Process.GetCurrentProcess().Id)
                     {
+                        IPCClient cl = null;
                         try{
-                        IPCClient cl = new IPCClient("InkscapeBatch" + id);
+                        cl = new IPCClient("InkscapeBatch" + id);
                         Message msg = new Message();
                         // Code 9990 tells the receiving instance to open the file in msg.msg.
                         msg.code = 9990;
@@ -78,7 +79,7 @@ namespace Synotix.InkscapeBatch.GUI
                         }
                         else
                             cl.Close();
-                        }catch{}
+                        }catch{ if (cl != null) cl.Close(); }
                     }
                 }
                 // No instance took the file, so this process opens it itself after the splash.

@@ -23,11 +23,12 @@ namespace Synotix.InkscapeBatch.GUI.Helper
 
 			try
 				{
-				FileStream fs = new FileStream("InkscapeBatchGUI.xml", FileMode.Create, FileAccess.Write, FileShare.None);
-				SoapFormatter sf = new SoapFormatter();
+				using (FileStream fs = new FileStream("InkscapeBatchGUI.xml", FileMode.Create, FileAccess.Write, FileShare.None))
+					{
+					SoapFormatter sf = new SoapFormatter();
 
-				sf.Serialize(fs, updatableData);
-				fs.Close();
+					sf.Serialize(fs, updatableData);
+					}
 				return true;
 				}
 			catch

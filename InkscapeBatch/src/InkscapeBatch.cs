@@ -1,7 +1,5 @@
 namespace Synotix.InkscapeBatch
 {
-    using Synotix.InkscapeBatch;
-
     internal class InkscapeBatch
     {
         /// <summary>

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Globalization;
 using System.IO;
 using Synotix.CLI;
-using Synotix.InkscapeBatch;
 using Synotix.InkscapeBatch.lib;
 
 namespace Synotix.InkscapeBatch
@@ -23,7 +22,7 @@ namespace Synotix.InkscapeBatch
 		/// <summary>
 		/// Verbosity of the messages written to the console
 		/// </summary>
-		private MsgEnum verbose = (MsgEnum)MsgEnum.Exit +
+		private MsgEnum verbose = MsgEnum.Exit +
 			(int)MsgEnum.Warning +
 			(int)MsgEnum.Error +
 			(int)MsgEnum.Display +
@@ -91,14 +90,14 @@ namespace Synotix.InkscapeBatch
 		/// </summary>
 		private void addPreProcessor(string inkscapeBatchFile)
 		{
-			string sRecusrionMsg = Resources.Language.processLoopDetected + " " + Resources.Language.checkFileIbpCommands;
+			string sRecursionMsg = Resources.Language.processLoopDetected + " " + Resources.Language.checkFileIbpCommands;
 
 			//prevent infinite processLoop
 			if (preProcessorStack.Count > 20)
 			{ 
 				// More than 20 nested preprocessors is treated as an include loop, and the process
 				// exits with code 1.
-				WriteExitMessage(sRecusrionMsg, MsgEnum.Error); 
+				WriteExitMessage(sRecursionMsg, MsgEnum.Error); 
 				Environment.Exit(1);
 			}
 
@@ -109,7 +108,7 @@ namespace Synotix.InkscapeBatch
 				// exact strings, so two spellings of the same path are not caught.
 				if (preProcessor.inkscapeBatchFile == inkscapeBatchFile)
 				{
-					WriteExitMessage(sRecusrionMsg, MsgEnum.Error);
+					WriteExitMessage(sRecursionMsg, MsgEnum.Error);
 					Environment.Exit(1);
 				}
 			}

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Synotix.CLI;
 using System.IO;
 using System.Diagnostics;
 using Synotix.InkscapeBatch.Resources;
@@ -886,9 +885,7 @@ namespace Synotix.InkscapeBatch
 			// example, logo_big gives Image-logo big.
 			if(fileName == "ExportId" && exportId != "")
 			{
-				string sNewName = exportId;
-				if(sNewName.Contains("_")) { sNewName = sNewName.Replace("_", " "); }
-				objectName = sNewName;
+				objectName = exportId.Replace("_", " ");
 			}
 
 			if(pathExport == "")

@@ -8,7 +8,7 @@ namespace Synotix.InkscapeBatch
 	{
 		public static string GetDocRoot()
 		{
-			string sDocRoot = Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString();
+			string sDocRoot = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			// Appends a forward slash separator to the personal folder path.
 			sDocRoot += "/InkscapeBatch";
 			return sDocRoot;

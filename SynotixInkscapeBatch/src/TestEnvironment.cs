@@ -1,5 +1,4 @@
 using System.IO;
-using Synotix.Forms.SyntaxRichTextBox;
 
 namespace Synotix.InkscapeBatch
 {
@@ -12,18 +11,14 @@ namespace Synotix.InkscapeBatch
     	/// Used to write examples in the example directory
     	/// </summary>
 	    public static bool writeSvgFile(string fileName){
-	    	byte[] b = Resources.Examples.test;
-			return write(fileName, b);
+			return write(fileName, Resources.Examples.test);
 		}
 		
     	/// <summary>
     	/// Used to write examples in the example directory
     	/// </summary>
 	    public static bool writeBatchFile(string fileName){
-
-	    	byte[] b = Resources.Examples.test_ibp;
-
-	    	return write(fileName, b);
+	    	return write(fileName, Resources.Examples.test_ibp);
 		}
 		
 		/// <summary>

@@ -11,15 +11,13 @@ namespace Synotix.InkscapeBatch.Commands
 	/// </summary>
 	public class Array : Command
 	{
-		public
-			
 	    // Constructor
-	    Array(){
+	    public Array(){
 	    	// Always execute this command
 	        _forceCommandExecution = true;
 	    }
 		
-		    #region IScriptCommand Members
+		    #region Command Members
 
 				public override bool process(string[] command)
 				{

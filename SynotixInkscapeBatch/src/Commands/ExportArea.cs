@@ -12,7 +12,7 @@ namespace Synotix.InkscapeBatch.Commands
 	/// </summary>
 	public class ExportArea : Command
 	{
-		#region IScriptCommand Members
+		#region Command Members
 
 		public override bool process(string[] command)
 		{
@@ -26,7 +26,7 @@ namespace Synotix.InkscapeBatch.Commands
 				return _converter.setExportArea("");
 			}
 
-			string arg1 = "";
+			string area = "";
 			bool isSnap = false;
 			// Check if there is a 2. argument
 			if(command[1]=="snap"){
@@ -34,7 +34,7 @@ namespace Synotix.InkscapeBatch.Commands
 				isSnap = true;
 			}
 			else {
-				arg1 = command[1];
+				area = command[1];
 			}
 									
 			// Check for 3. argument
@@ -44,12 +44,12 @@ namespace Synotix.InkscapeBatch.Commands
 					// Snap export area
 					isSnap = true;
 				} else {
-					arg1 = command[2];
+					area = command[2];
 				}
 			}
 			
 			_converter.setExportAreaSnap(isSnap);
-			return _converter.setExportArea(arg1);					    
+			return _converter.setExportArea(area);					    
 		}
 
 		public override bool checkSyntax(string[] command)
@@ -114,9 +114,6 @@ namespace Synotix.InkscapeBatch.Commands
 			canvas.SetSyntax(syntax,description,example);
 			canvas.SetGroup(group);
 			canvas.SetSyntaxType(SyntaxType.microsyntax);
-    		// The parent is set twice here and for the other two literals; the second call passes
-    		// the same value again.
-    		canvas.SetParent(commandItem);
     		canvas.SetParent(commandItem);
 			
 			// Drawing argument
@@ -127,7 +124,6 @@ namespace Synotix.InkscapeBatch.Commands
 			drawing.SetGroup(group);
 			drawing.SetSyntaxType(SyntaxType.microsyntax);
     		drawing.SetParent(commandItem);
-    		drawing.SetParent(commandItem);
 
 			// Snap
 			description = Lang.exportAreaSnapDescription;
@@ -136,7 +132,6 @@ namespace Synotix.InkscapeBatch.Commands
 			snap.SetSyntax(syntax,description,example);
 			snap.SetGroup(group);
 			snap.SetSyntaxType(SyntaxType.microsyntax);
-    		snap.SetParent(commandItem);
     		snap.SetParent(commandItem);
 
 			// Return all Syntax Desciptors in a collection

@@ -9,7 +9,7 @@ namespace Synotix.InkscapeBatch.Commands
 	/// </summary>
 	public class ExportDpi : Command
 	{
-		#region IScriptCommand Members
+		#region Command Members
 		
 		public override bool process(string[] command)
 		{

@@ -11,7 +11,7 @@ namespace Synotix.InkscapeBatch.Commands
 	public class ExportHeight : Command
 	{
 		
-		#region IScriptCommand Members
+		#region Command Members
 
 		public override bool process(string[] command)
 		{

@@ -10,7 +10,7 @@ namespace Synotix.InkscapeBatch.Commands
 	/// </summary>
 	public class ExportId : Command
 	{
-		#region IScriptCommand Members
+		#region Command Members
 
 		public override bool process(string[] command)
 		{
@@ -23,13 +23,13 @@ namespace Synotix.InkscapeBatch.Commands
 
 			// The id and "only" may come in either order; if both tokens are ids, the later one
 			// wins.
-			string arg1 = "";
-			bool arg2 = false;
+			string id = "";
+			bool isOnly = false;
 			if(command[1]=="only"){
 				// Hide other objects
-				arg2 = true;
+				isOnly = true;
 			}else {
-				arg1 = command[1];
+				id = command[1];
 			}
 			
 			// If there is a 3. argument
@@ -37,30 +37,30 @@ namespace Synotix.InkscapeBatch.Commands
 			{
 				if(command[2]=="only"){
 					// Hide other objects
-					arg2 = true;
+					isOnly = true;
 				}else {
-					arg1 = command[2];
+					id = command[2];
 				}
 			}
 							
 			// "only" on its own leaves no id, so it is rejected here.
-			if(arg1 == ""){
+			if(id == ""){
 				setMsg( Lang.objectIdMissing, MsgEnum.syntaxError );
 				return false;
 			}
 			
 			//if id contains whitespaces, replace with underscore
-			if (arg1.Contains(" "))
+			if (id.Contains(" "))
 			{
 				// Spaces are turned into underscores before the id is passed on, so "my shape" is
 				// exported as "my_shape".
-				arg1 = arg1.Replace(" ", "_");
+				id = id.Replace(" ", "_");
 			}
-			string message = String.Format(Lang.exportObjectIdIs, arg1 );
+			string message = String.Format(Lang.exportObjectIdIs, id );
 			setMsg(message, MsgEnum.info);
 						
-			_converter.setExportIdOnly(arg2);
-			_converter.setExportId(arg1);
+			_converter.setExportIdOnly(isOnly);
+			_converter.setExportId(id);
 			return true;
 
 		}
@@ -76,13 +76,13 @@ namespace Synotix.InkscapeBatch.Commands
                 return true;
             }
             
-			string arg1 = "";
+			string id = "";
 			bool isOnly = false;
 			if(command[1]=="only"){
 				// Hide other objects
 				isOnly = true;
 			} else {
-				arg1 = command[1];
+				id = command[1];
 			}
 			
 			if (command.Length == 3)
@@ -91,12 +91,12 @@ namespace Synotix.InkscapeBatch.Commands
 					// Hide other objects
 					isOnly = true;
 				} else {
-					arg1 = command[2];
+					id = command[2];
 				}
 			}
 			
 			// Must have id
-            if (arg1 == "")
+            if (id == "")
             {
                 setMsg(Lang.argumentMissingIdVarName, MsgEnum.syntaxError);
                 return false;

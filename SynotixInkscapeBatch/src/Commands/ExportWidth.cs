@@ -10,7 +10,7 @@ namespace Synotix.InkscapeBatch.Commands
 	/// </summary>
 	public class ExportWidth : Command
 	{
-        #region IScriptCommand Members
+        #region Command Members
         
 		public override bool process(string[] command)
 		{

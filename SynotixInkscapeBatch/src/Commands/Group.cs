@@ -12,12 +12,10 @@ namespace Synotix.InkscapeBatch.Commands
 	/// </summary>
 	public class Group : Command
 	{
-		public
-			
 	    // Constructor
-	    Group(){}
+	    public Group(){}
 					
-		#region IScriptCommand Members
+		#region Command Members
 
         /// <summary>
         /// command[1] is the variable name and command[2] the colon-separated ids; checkSyntax

@@ -83,8 +83,8 @@ namespace Synotix.InkscapeBatch.Commands
                 // The format arguments are index first, then token, matching the "{1}" and "{0}"
                 // order in the unknownArgument text, e.g. "maybe" gives Unknown argument: "maybe"
                 // at position 1.
-                string tmp = string.Format(Resources.Language.unknownArgument, 1, command[1]);
-                setMsg(tmp, MsgEnum.Error);
+                string msg = string.Format(Resources.Language.unknownArgument, 1, command[1]);
+                setMsg(msg, MsgEnum.Error);
                 return false;
             }
 

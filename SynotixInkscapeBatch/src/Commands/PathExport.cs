@@ -1,7 +1,5 @@
 using System;
-using Synotix.Forms;
 using Synotix.Forms.SyntaxRichTextBox;
-using Synotix.InkscapeBatch;
 using Synotix.InkscapeBatch.Resources;
 
 namespace Synotix.InkscapeBatch.Commands

@@ -1,6 +1,4 @@
 using System;
-using Synotix.InkscapeBatch;
-using Synotix.Forms;
 using Synotix.Forms.SyntaxRichTextBox;
 namespace Synotix.InkscapeBatch.Commands
 {

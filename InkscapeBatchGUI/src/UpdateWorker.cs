@@ -1,5 +1,5 @@
 using Synotix;
-using T=Synotix.InkscapeBatch.GUI.Helper.Update;
+using Synotix.InkscapeBatch.GUI.Helper;
 
 namespace Synotix.InkscapeBatch.GUI
 {
@@ -27,8 +27,7 @@ namespace Synotix.InkscapeBatch.GUI
             ObservedMessage msg = new ObservedMessage(this, code );
             msg.type = MsgEnum.Information;
 
-            string error = T.UpdateAvailable();
-            msg.setMsg(error);
+            msg.setMsg(Update.UpdateAvailable());
             active = false;
         }
 

@@ -49,8 +49,7 @@ namespace Synotix.InkscapeBatch.GUI.Forms
             // ##################################################################
             // # menu items
             // ##################################################################
- 
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(IbpMenu));
+
             // The order of this array is the order shown in the menu, and the separators split it
             // into the groups project, editing and conversion.
             Items.AddRange(new ToolStripItem[] {

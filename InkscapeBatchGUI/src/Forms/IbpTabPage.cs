@@ -1,13 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using System.Diagnostics.Eventing.Reader;
 using Synotix.Forms;
 using Synotix.Forms.SyntaxRichTextBox;
 using System.Drawing;
 using RM=Synotix.InkscapeBatch.GUI.Resources.Language;
 using System.Collections.Generic;
-using System.Xml.Schema;
 
 namespace Synotix.InkscapeBatch.GUI.Forms
 {

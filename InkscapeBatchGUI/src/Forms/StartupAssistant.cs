@@ -635,10 +635,10 @@ namespace Synotix.InkscapeBatch.GUI.Forms
                 
                 this.commands.Add("Loop MySvgFiles 3\n");
 
-                cmdLine = String.Format("    FileSvg MySvgFiles:Index\n");
+                cmdLine = "    FileSvg MySvgFiles:Index\n";
                 this.commands.Add(cmdLine);
 
-                cmdLine = String.Format("    FileName MyExportFiles:Index\n");
+                cmdLine = "    FileName MyExportFiles:Index\n";
                 this.commands.Add(cmdLine);
                 this.commands.Add("    Convert\n");
             }

@@ -1,11 +1,8 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.IO.Ports;
-using System.Runtime;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Soap;
-using System.Text;
 
 namespace Synotix.InkscapeBatch.GUI.Helper
 	{

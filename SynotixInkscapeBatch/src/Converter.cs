@@ -429,11 +429,12 @@ namespace Synotix.InkscapeBatch
 		{
 			// The comparison is with the stored value, which for relative paths has docRoot
 			// prepended.
-			if(this.pathExport == appendDocRoot(pathExport)) { return true; }
+			pathExport = appendDocRoot(pathExport);
+			if(this.pathExport == pathExport) { return true; }
 			// Closing here makes the next write open a new temporary file under the new path.
 			close();
 
-			this.pathExport = appendDocRoot(pathExport);
+			this.pathExport = pathExport;
 
 			// PathClear is refused when the path is empty or equals docRoot.
 			if(!checkPathExport()) { return false; }
